@@ -203,6 +203,35 @@ namespace Tests
         }
 
         [Fact]
+        public void AutomaticYRangeFitsTheFirstShownCurve()
+        {
+            // The view starts away from the data, 500 ... 1000, above the fitted maximum.
+            gc.Ymax = 1000;
+            gc.Ymin = 500;
+            gc.curves[1].fangda = 7;
+            Menu("自动设置Y轴ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 360.0, -360.0, 1 }, new[] { gc.Ymax, gc.Ymin, gc.curves[1].fangda });
+
+            Menu("自动调整上下对称ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 360.0, -360.0, 96 }, new[] { gc.Ymax, gc.Ymin, gc.curves[1].fangda });
+
+            gc.Ymax = 1000;
+            gc.Ymin = 500;
+            Menu("自动调整曲线1不对称ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 400.0, 0.0 }, new[] { gc.Ymax, gc.Ymin });
+
+            // With curve A hidden, B (peak 3) drives the axis, and the range is at least 10.
+            gc.curves[0].show = false;
+            gc.curves[1].show = true;
+            Menu("自动设置Y轴ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 10.0, -10.0 }, new[] { gc.Ymax, gc.Ymin });
+        }
+
+        [Fact]
         public void MenuLanguageAndTheYRangeRule()
         {
             ContextMenuStrip menu = Ui.Get<ContextMenuStrip>(gc, "contextMenuStrip1");

@@ -360,15 +360,17 @@ namespace GraphControl
                 ance_max = ance + resultmax;
                 ance_min = ance - resultmax;
                 //应设置为非对称坐标y轴
+                // The forced setters take the new range whatever the old one was; the checked ones
+                // would drop a new Ymax that is not above the old ymin.
                 if (zhongxingduiqi)
                 {
-                    Ymax = absmax;             //正半轴幅值最大值设为幅值
-                    Ymin = -absmax;            //负半轴幅值最大值设为幅值绝对值
+                    Ymax_force = absmax;             //正半轴幅值最大值设为幅值
+                    Ymin_force = -absmax;            //负半轴幅值最大值设为幅值绝对值
                 }
                 else
                 {
-                    Ymax = ance_max;          //正半轴幅值最大值设为幅值
-                    Ymin = ance_min;          //负半轴幅值最大值设为幅值绝对值
+                    Ymax_force = ance_max;          //正半轴幅值最大值设为幅值
+                    Ymin_force = ance_min;          //负半轴幅值最大值设为幅值绝对值
                 }
                 // The driving curve keeps factor 1 because the axis was fitted to its raw values.
                 curves[mainindex].fangda = 1;
