@@ -7,8 +7,8 @@ set -e
 here="$(cd "$(dirname "$0")" && pwd)"
 dotnet build "$here/testgraphcontrol.sln" -nologo -v q
 stubs="$here/stubs/bin/Debug/net48"
-image="${1:+$(realpath "$1")}"
-socat pty,raw,echo=0,link=/dev/ttyUSB0 EXEC:"mono $stubs/VC1FlashStub.exe $image" &
+image="${1:+ $(realpath "$1")}"
+socat pty,raw,echo=0,link=/dev/ttyUSB0 EXEC:"mono $stubs/VC1FlashStub.exe$image" &
 socatpid=$!
 trap 'kill $socatpid 2>/dev/null' EXIT
 while [ ! -e /dev/ttyUSB0 ]; do sleep 0.1; done

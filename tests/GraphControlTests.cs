@@ -45,7 +45,7 @@ namespace Tests
             return new object[] { gc.startdataindex, gc.TotalSample, gc.Ymax, gc.Ymin };
         }
 
-        public void Menu(string item, int x = 600)
+        internal void Menu(string item, int x = 600)
         {
             Ui.Mouse(gc, "UserControl1_MouseClick", x, 300, MouseButtons.Right);
             Ui.Get<ContextMenuStrip>(gc, "contextMenuStrip1").Close();
