@@ -81,6 +81,13 @@ namespace Tests
                 Ui.Get<Button>(f, "button1").PerformClick();
             });
             Assert.Equal(-1, selected);
+            // Cancel writes nothing back.
+            Ui.Answering(() => Ui.Mouse(gc, "GraphControl_MouseDoubleClick", 700, 660), f =>
+            {
+                if (!(f is Curves_Setting) || !f.Visible) return;
+                Fill(f, "取消", "9", "9", "9");
+                Ui.Get<Button>(f, "button2").PerformClick();
+            });
             Assert.Equal(new object[] { "新波形", 3f, 50f }, new object[] { b.description_str, b.linewith, b.fangda });
         }
     }
