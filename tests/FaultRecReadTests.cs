@@ -66,15 +66,13 @@ namespace Tests
             MethodInfo main = typeof(FormFaultRecRead).Assembly.GetType("testgraphcontrol.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             foreach (string[] args in new[] { new[] { "/dev/ttyUSB7", "115200" }, new string[0] })
             {
-                FormFaultRecRead shown = null;
                 string title = null;
                 bool selector = false;
                 string[] ports = null;
                 Ui.Answering(() => main.Invoke(null, new object[] { args }), f =>
                 {
-                    if (f is FormFaultRecRead && f != form && f.Visible && shown == null)
+                    if (f is FormFaultRecRead && f != form && f.Visible && title == null)
                     {
-                        shown = (FormFaultRecRead)f;
                         title = f.Text;
                         selector = Ui.Get<ComboBox>(f, "comboBox1").Visible;
                         ports = Ui.Get<ComboBox>(f, "comboBox1").Items.Cast<string>().ToArray();

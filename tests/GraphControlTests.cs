@@ -187,19 +187,21 @@ namespace Tests
                 Assert.Equal(a.datas.Take(a.datascounter), b.datas.Take(b.datascounter));
             }
 
+            File.Delete(path);
+
             foreach (string bad in new[] { "Waveform Data Version,2.0\n", "Waveform Data Version,1.0\nYmax,1\n" })
             {
                 // A rejected file is left open, so each bad case gets a file of its own.
-                path = Path.GetTempFileName();
-                File.WriteAllText(path, bad, Encoding.UTF8);
+                string badpath = Path.GetTempFileName();
+                File.WriteAllText(badpath, bad, Encoding.UTF8);
                 var curves = other.gc.curves;
-                Assert.Equal(new[] { "csv文件格式不正确" }, Ui.Answering(() => Ui.Call(other.gc, "Open_WaveDataFromCSVFile", path)));
+                Assert.Equal(new[] { "csv文件格式不正确" }, Ui.Answering(() => Ui.Call(other.gc, "Open_WaveDataFromCSVFile", badpath)));
                 Assert.Same(curves, other.gc.curves);
                 Assert.Equal(2, curves.Count);
                 Assert.Equal(900.0, other.gc.Ymax);
+                File.Delete(badpath);
             }
             other.Dispose();
-            File.Delete(path);
         }
 
         [Fact]
