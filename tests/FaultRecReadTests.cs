@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -98,6 +99,27 @@ namespace Tests
             File.WriteAllBytes(path, new byte[100]);
             Load(path);
             Assert.Equal(Lines, List.Items.Cast<string>());
+
+            // A read-only dump; as root only the immutable flag makes it so.
+            byte[] dump = MakeDump();
+            File.WriteAllBytes(path, dump);
+            File.SetAttributes(path, FileAttributes.ReadOnly);
+            Process.Start("chattr", "+i " + path).WaitForExit();
+            try
+            {
+                Assert.Empty(Load(path));
+            }
+            finally
+            {
+                Process.Start("chattr", "-i " + path).WaitForExit();
+            }
+            Assert.Equal(Lines, List.Items.Cast<string>());
+
+            // More power-up records than 1024.
+            File.WriteAllBytes(path, dump.Take(11).Concat(Enumerable.Repeat(dump.Skip(11).Take(18), 1025).SelectMany(r => r)).ToArray());
+            Load(path);
+            Assert.Equal(1025, List.Items.Count);
+            Assert.Equal("1024 累计时间5min 上电时间1000ms恢复参数", List.Items[1024]);
         }
 
         [Fact]

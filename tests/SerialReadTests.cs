@@ -51,9 +51,17 @@ namespace Tests
             Directory.Delete(dir, true);
         }
 
-        string[] Read()
+        string[] Read(Action<Form> answer = null)
         {
-            return Ui.Answering(() => Ui.Call(form, "button1_Click", form, EventArgs.Empty)).ToArray();
+            return Ui.Answering(() => Ui.Call(form, "button1_Click", form, EventArgs.Empty), answer).ToArray();
+        }
+
+        string Stub(int requests)
+        {
+            // The stand-in answers the given number of 9-byte requests; the rest go unanswered.
+            string stub = Path.Combine(Path.GetDirectoryName(typeof(SerialReadTests).Assembly.Location), "VC1FlashStub.exe");
+            File.WriteAllText("far.sh", "dd bs=9 iflag=fullblock status=none count=" + requests + " | mono " + stub + " " + Path.Combine(dir, "image.bin") + "; cat >/dev/null\n");
+            return "EXEC:\"sh " + Path.Combine(dir, "far.sh") + "\"";
         }
 
         [Fact]
@@ -61,12 +69,21 @@ namespace Tests
         {
             byte[] image = FaultRecReadTests.MakeDump();
             File.WriteAllBytes("image.bin", image);
-            string stub = Path.Combine(Path.GetDirectoryName(typeof(SerialReadTests).Assembly.Location), "VC1FlashStub.exe");
             string[] messages;
-            using (new Cable("EXEC:\"mono " + stub + " " + Path.Combine(dir, "image.bin") + "\""))
+            bool clicked = false;
+            using (new Cable(Stub(1000)))
             {
-                messages = Read();
+                // A second click on the read button during the read is not taken.
+                messages = Read(f =>
+                {
+                    if (f == form && !clicked)
+                    {
+                        clicked = true;
+                        Ui.Get<Button>(form, "button1").PerformClick();
+                    }
+                });
             }
+            Assert.True(clicked);
 
             Assert.Equal(new[] { "写入到  " + dir + "  中" }, messages);
             byte[] dump = File.ReadAllBytes(Directory.GetFiles(dir, "flashdata*.fdt").Single());
@@ -78,17 +95,20 @@ namespace Tests
         }
 
         [Fact]
-        public void WithNoAnswerTheReadGivesUpAfterItsRetriesAndClosesThePort()
+        public void WhenTheDriveStopsAnsweringTheReadGivesUpAfterItsRetriesAndSavesThePagesRead()
         {
+            byte[] image = FaultRecReadTests.MakeDump();
+            File.WriteAllBytes("image.bin", image);
             string[] messages;
-            using (new Cable("pty,raw,echo=0"))
+            using (new Cable(Stub(3)))
             {
                 messages = Read();
             }
 
-            Assert.Equal(Enumerable.Repeat("读取0失败", 6).Concat(new[] { "写入到  " + dir + "  中" }), messages);
+            Assert.Equal(Enumerable.Repeat("读取768失败", 6).Concat(new[] { "写入到  " + dir + "  中" }), messages);
             Assert.False(form.spcom.IsOpen);
-            Assert.Empty(File.ReadAllBytes(Directory.GetFiles(dir, "flashdata*.fdt").Single()));
+            Assert.Equal(image.Take(768), File.ReadAllBytes(Directory.GetFiles(dir, "flashdata*.fdt").Single()));
+            Assert.Equal(FaultRecReadTests.Lines, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
         }
     }
 }

@@ -26,8 +26,9 @@ namespace testgraphcontrol
             InitializeComponent();
             PAGE_SIZE = 256;
             address = 0;
-            startaddressoflist =new int[1024] ;
-            listboxtext = new string[1024];
+            // Room for every record a full dump can hold: the shortest, a power-up record, is 18 bytes.
+            startaddressoflist =new int[2*1024*1024/18] ;
+            listboxtext = new string[2*1024*1024/18];
             flashdata =new byte[2*1024*1024];          //2M
             readedbytecnt = 0;
         }
@@ -192,8 +193,7 @@ namespace testgraphcontrol
                         u32temp2 |= flashdat[10 + i];
 
                         // Stores the record's offset in the dump so a later selection can locate
-                        // it again. Both tables hold 1024 entries, and a record past that count
-                        // overflows them.
+                        // it again.
                         startaddressoflist[itemsnum] = i;
 
                         okstr = itemsnum.ToString() + " 累计时间" + u32temp.ToString() + "min" + " 上电时间"
@@ -318,6 +318,8 @@ namespace testgraphcontrol
                 spcom.Open();
                 spcom.DiscardInBuffer();
                 spcom.DiscardOutBuffer();
+                // The waits below pump messages, so a second click would start a read inside this one.
+                button1.Enabled = false;
             }
             catch (Exception ex)
             {
@@ -345,9 +347,9 @@ namespace testgraphcontrol
             byte[] ReadFWbdata = new byte[20];
             byte counterread = 0;
             readedbytecnt = 0;
-            // address is a field, and it is reset to 0 only when the all-0xFF end is reached. A
-            // read that stops on errors resumes from the last page on the next click.
-            for (i = 0; i < (ramsize / PageSize); i++)
+            // address is a field, and it is reset to 0 when the all-0xFF end or the end of the flash
+            // is reached. A read that stops on errors resumes from the last page on the next click.
+            for (i = 0; (i < (ramsize / PageSize)) && (address < ramsize); i++)
             {
                
 
@@ -452,6 +454,7 @@ namespace testgraphcontrol
                         richTextBox1.Text = richTextBox1.Text + "地址" + address.ToString() + "读取完毕" + Environment.NewLine;
                         richTextBox1.Select(richTextBox1.TextLength, 0);
                         address += PageSize;
+                        readedbytecnt = (int)address;
                         counterread = 0;
                         if (tstorflag == 0xff)
                         {
@@ -507,9 +510,10 @@ namespace testgraphcontrol
 
             }//for i...
 
-         
+            if (address >= ramsize) address = 0;
 
             spcom.Close();
+            button1.Enabled = true;
 
             //存储到文件
             BinaryWriter Writer;
@@ -529,23 +533,24 @@ namespace testgraphcontrol
 			// Create a new stream to write to the file 
                 Writer = new BinaryWriter(new FileStream("flashdata" +    filename   +".fdt", FileMode.Create));
             }
-            catch (IOException exp)
+            catch (Exception exp)
             {
-                Console.WriteLine(exp.Message + "\n Cannot create file.");
+                MessageBox.Show(exp.Message + "\n Cannot create file.");
+                flashdata2listbox(flashdata, readedbytecnt);
                 return;
             }
 			MessageBox.Show("写入到  "+Environment.CurrentDirectory.ToString()+"  中");
 
             try
             {
-                // readedbytecnt stays 0 unless the end marker was reached, and in that case the
-                // file is created empty.
+                // readedbytecnt counts every page read, so a read that stops early still saves them.
                 if (readedbytecnt > 0)
                     Writer.Write(flashdata, 0, readedbytecnt);
             }
             catch (IOException exp)
             {
-                Console.WriteLine(exp.Message + "\n Cannot write to file.");
+                MessageBox.Show(exp.Message + "\n Cannot write to file.");
+                Writer.Close();
                 return ;
             }
 
@@ -659,7 +664,7 @@ namespace testgraphcontrol
             try
             {
                 // Create a new stream to read from a file
-                 Reader = new BinaryReader(new FileStream(textBox1.Text, FileMode.Open));
+                 Reader = new BinaryReader(new FileStream(textBox1.Text, FileMode.Open, FileAccess.Read));
             }
             catch (IOException exp)
             {
@@ -676,6 +681,7 @@ namespace testgraphcontrol
             catch (IOException exp)
             {
                 MessageBox.Show(exp.Message + "\n Cannot read from file.");
+                Reader.Close();
                 return;
             }
 
