@@ -105,8 +105,9 @@ namespace Tests
             Menu("x轴放大ToolStripMenuItem", Left + 550);
             Assert.Equal(new object[] { 500, 1000f, 1200.0, -1200.0 }, View());
             object[] zoomed = View();
-            Menu("x轴缩小ToolStripMenuItem", Left + 550);
-            Assert.Equal(new object[] { 500, 2000f, 1200.0, -1200.0 }, View());
+            // Zooming out centres on the clicked sample, 1250.
+            Menu("x轴缩小ToolStripMenuItem", Left + 825);
+            Assert.Equal(new object[] { 250, 2000f, 1200.0, -1200.0 }, View());
             Menu("居中ToolStripMenuItem", Left + 110);
             Assert.Equal(0, gc.startdataindex);
             Menu("波形左移ToolStripMenuItem");
@@ -191,7 +192,6 @@ namespace Tests
 
             foreach (string bad in new[] { "Waveform Data Version,2.0\n", "Waveform Data Version,1.0\nYmax,1\n" })
             {
-                // A rejected file is left open, so each bad case gets a file of its own.
                 string badpath = Path.GetTempFileName();
                 File.WriteAllText(badpath, bad, Encoding.UTF8);
                 var curves = other.gc.curves;
@@ -231,6 +231,22 @@ namespace Tests
             Menu("自动设置Y轴ToolStripMenuItem");
             Ui.Paint(gc).Dispose();
             Assert.Equal(new[] { 10.0, -10.0 }, new[] { gc.Ymax, gc.Ymin });
+
+            // A view past the data end has no sample to fit, so the range is the smallest, 10.
+            gc.Ymax = 1000;
+            gc.Ymin = 500;
+            gc.wave_left_move(2500);
+            Menu("自动调整曲线1不对称ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 10.0, -10.0 }, new[] { gc.Ymax, gc.Ymin });
+
+            // With no curves there is nothing to fit, and the range stays.
+            gc.Ymax = 1000;
+            gc.Ymin = 500;
+            gc.curves.Clear();
+            Menu("自动设置Y轴ToolStripMenuItem");
+            Ui.Paint(gc).Dispose();
+            Assert.Equal(new[] { 1000.0, 500.0 }, new[] { gc.Ymax, gc.Ymin });
         }
 
         [Fact]

@@ -251,16 +251,17 @@ namespace GraphControl
             double ytop = (Height - yaixswith) / 2f;           //绘图区域上边界
             double ybottom = ytop + yaixswith - rect_with;     //绘图区域下边界
             //3.自动设置整个波形区域内的Y轴最大值和最小值，包括把局部放大范围记录到堆栈
-            if (autosetY)
+            if (autosetY && curves.Count > 0)
             {
                 // Cleared first so the fit runs once even though the timer keeps repainting. The
-                // pushed view lets undo restore the range from before the fit.
+                // pushed view lets undo restore the range from before the fit. With no curves the
+                // fit waits until curves are loaded.
                 autosetY = false;
                 viewpushstack();
 
                 // These locals shadow the fields and have one slot per curve, so at most 12
-                // curves. Each curve's datas must also be longer than startdataindex, because its
-                // first sample is read without a check.
+                // curves. A curve with no sample at startdataindex, such as a view scrolled past
+                // its end, starts from 0.
                 double[] ymax = new double[12];
                 double[] ymin = new double[12];
                 double[] ymaxmin = new double[12];
@@ -272,7 +273,8 @@ namespace GraphControl
                     //所有曲线数据
                     for (int k = 0; k < curves.Count; k++)
                     {
-                        ymax[k] = ymin[k] = curves[k].datas[startdataindex];
+                        if (curves[k].datascounter > startdataindex)
+                            ymax[k] = ymin[k] = curves[k].datas[startdataindex];
                         ymaxmin[k] = Math.Abs(ymax[k]);
                     }
                     for (int totalsample_index = 0; totalsample_index < totalsample - 1; totalsample_index++)
@@ -298,7 +300,8 @@ namespace GraphControl
                     //所有曲线数据
                     for (int k = 0; k < curves.Count; k++)
                     {
-                        ymax[k] = ymin[k] = curves[k].datas[startdataindex];
+                        if (curves[k].datascounter > startdataindex)
+                            ymax[k] = ymin[k] = curves[k].datas[startdataindex];
                         ymaxmin[k] = Math.Abs(ymax[k]);
                     }
                     for (float indexx = xleft; indexx < (xleft + xaixswith - rect_with * 2); indexx++)
@@ -824,6 +827,7 @@ namespace GraphControl
             if (strLine_t != "Waveform Data Version," + version)
             {
                 MessageBox.Show("csv文件格式不正确");
+                sr.Close();
                 return;
             }
             try
@@ -921,6 +925,7 @@ namespace GraphControl
             catch (Exception)
             {
                 MessageBox.Show("csv文件格式不正确");
+                sr.Close();
                 return;
             }
             sr.Close();
@@ -1211,11 +1216,16 @@ namespace GraphControl
 
         private void x轴缩小ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            float xleft;
+            xleft = (Width) - xaixswith - rect_with;
+            // The sample under the right click is taken before zoomOutX doubles totalsample, and
+            // the doubled view is centred on it.
+            int mouseclk_index = (int)((mouseclk_argX - xleft) * totalsample / xaixswith) + startdataindex;
             viewpushstack();
             clear_viewstack1();
             zoomOutX();
-            // Recentres on the right-click position, mapped with the doubled count.
-            center_as_rightclik();
+            startdataindex = mouseclk_index - totalsample / 2;
+            if (startdataindex < 0) startdataindex = 0;
         }
 
         private void 波形左移ToolStripMenuItem_Click(object sender, EventArgs e)
