@@ -466,7 +466,6 @@ namespace testgraphcontrol
                                 richTextBox1.Text = richTextBox1.Text + "所有数据，读取完毕" + Environment.NewLine;
                                 richTextBox1.Select(richTextBox1.TextLength, 0);
 
-                                readedbytecnt = (int)address;
                                 address = 0;//下次再读取时从第0页
                                 break;
                             }
